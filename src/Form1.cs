@@ -101,7 +101,14 @@ namespace Exclusion_Monitor
         }
         private string GetProcessLocation(int pid)
         {
-            return "";
+            try
+            {
+                return Process.GetProcessById(pid).MainModule.FileName;
+            }
+            catch (Exception)
+            {
+                return "";
+            }
         }
 
         /// <summary>
@@ -292,7 +299,7 @@ namespace Exclusion_Monitor
 
                     string type = item.Text;
 
-                    string details = "Action Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processName + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue;
+                    string details = "Action Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processName + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n";
                     try
                     {
                         // Entries are appended one row at a time, so an error on one row shows a
