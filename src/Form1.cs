@@ -215,6 +215,7 @@ namespace Exclusion_Monitor
             form.ShowInTaskbar = false;
             form.StartPosition = FormStartPosition.CenterParent;
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void showToolStripMenuItem_Click(object sender, EventArgs e)
@@ -263,7 +264,7 @@ namespace Exclusion_Monitor
 
                     string type = item.Text;
 
-                    string details = "===================\nAction Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processName + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n===================";
+                    string details = "===================\nAction Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processName + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n===================\n";
 
                     try
                     {
@@ -409,13 +410,14 @@ namespace Exclusion_Monitor
             }));
         }
         /// <summary>
-        /// When hideOnClose is set, closing only hides the window. The exit menu items end the
-        /// process with Environment.Exit, so they quit regardless of this setting.
+        /// When hideOnClose is set, closing by the user only hides the window; logoff, shutdown
+        /// and other close reasons still close it. The exit menu items end the process with
+        /// Environment.Exit, so they quit regardless of this setting.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Hide instead of closing when enabled
-            if (hideOnClose == true)
+            // Hide instead of closing when enabled and the user closes the window
+            if (hideOnClose == true && e.CloseReason == CloseReason.UserClosing)
             {
                 // Call your HideWindow method
                 HideWindow();
@@ -721,6 +723,7 @@ namespace Exclusion_Monitor
         {
             Form2 form2 = new Form2();
             form2.ShowDialog();
+            form2.Dispose();
             
         }
 

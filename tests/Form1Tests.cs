@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Exclusion_Monitor;
 using Microsoft.Win32;
@@ -223,6 +224,10 @@ namespace ExclusionMonitor.Tests
 
             Menu(form, "showToolStripMenuItem1").PerformClick();
             Assert.True(form.Visible);
+
+            var shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            typeof(Form1).GetMethod("OnFormClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { shutdown });
+            Assert.False(shutdown.Cancel);
         }
 
         [Fact]
