@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
-using System.Diagnostics.Contracts;
-using System.Diagnostics.SymbolStore;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.IO;
-using System.Security.Cryptography;
-using System.Security.Policy;
-using System.Security.Principal;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
