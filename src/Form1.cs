@@ -226,16 +226,14 @@ namespace Exclusion_Monitor
                 string sId = item.SubItems[3].Text;
                 string oldValue = item.SubItems[4].Text;
                 string newValue = item.SubItems[5].Text;
-                string processName = item.SubItems[6].Text;
+                string processId = item.SubItems[6].Text;
                 string threadId = item.SubItems[7].Text;
-                // Sub-item 6 holds the process ID and 8 the process file location. The variable
-                // names follow the old layout, but the positions are what count.
-                string processFilePath = item.SubItems[8].Text;
+                string processFileLocation = item.SubItems[8].Text;
                 string providerName = item.SubItems[9].Text;
 
                 string type = item.Text;
 
-                DrawDetailsForm(computerName, sId, creationTime, oldValue, newValue, processName, threadId, processFilePath, providerName, type);
+                DrawDetailsForm(computerName, sId, creationTime, oldValue, newValue, processId, threadId, processFileLocation, providerName, type);
             }
         }
 
@@ -253,13 +251,13 @@ namespace Exclusion_Monitor
                     string sId = item.SubItems[3].Text;
                     string oldValue = item.SubItems[4].Text;
                     string newValue = item.SubItems[5].Text;
-                    string processName = item.SubItems[6].Text;
+                    string processId = item.SubItems[6].Text;
                     string threadId = item.SubItems[7].Text;
                     string providerName = item.SubItems[9].Text;
 
                     string type = item.Text;
 
-                    string details = "===================\nAction Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processName + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n===================\n";
+                    string details = "===================\nAction Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processId + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n===================\n";
 
                     try
                     {
@@ -288,14 +286,13 @@ namespace Exclusion_Monitor
                     string sId = item.SubItems[3].Text;
                     string oldValue = item.SubItems[4].Text;
                     string newValue = item.SubItems[5].Text;
-                    string processName = item.SubItems[6].Text;
+                    string processId = item.SubItems[6].Text;
                     string threadId = item.SubItems[7].Text;
-                    string processFilePath = item.SubItems[8].Text;
                     string providerName = item.SubItems[9].Text;
 
                     string type = item.Text;
 
-                    string details = "Action Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processName + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n";
+                    string details = "Action Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processId + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue + "\n";
                     try
                     {
                         // Entries are appended one row at a time, so an error on one row shows a
