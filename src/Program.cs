@@ -21,20 +21,20 @@ namespace Exclusion_Monitor
                 MessageBox.Show(@"Another instance is already running. Check the system tray to access it.", @"Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); //Singleton behavior.
                 return;
             }
-            string IntialCulture = "en"; //Default language is English.
-            foreach (string L_N in Directory.GetDirectories(Application.StartupPath))
+            string initialCulture = "en"; //Default language is English.
+            foreach (string languageFolder in Directory.GetDirectories(Application.StartupPath))
             {
                 // The first subfolder holding a satellite resources assembly decides the UI
                 // language, and the loop stops there, so with several language packs the directory
                 // enumeration order picks one.
-                if (File.Exists(Path.Combine(L_N, "Exclusion Monitor.resources.dll")))
+                if (File.Exists(Path.Combine(languageFolder, "Exclusion Monitor.resources.dll")))
                 {
-                    IntialCulture = Path.GetFileName(L_N);
+                    initialCulture = Path.GetFileName(languageFolder);
                     break;
                 }
             }
             // The folder name must be a valid culture name, or CultureInfo throws.
-            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(IntialCulture); //Just in case.
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(initialCulture); //Just in case.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form1());
