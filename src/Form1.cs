@@ -192,17 +192,17 @@ namespace Exclusion_Monitor
         private void DrawDetailsForm(string computerName, string sId, string creationTime, string oldValue, string newValue, string processId, string threadId, string processFileLocation, string providerName, string type)
         {
             Form form = new Form();
-            RichTextBox text = new RichTextBox();
-            text.Multiline = true;
-            text.Visible = true;
-            text.WordWrap = true;
-            text.ReadOnly = true;
+            RichTextBox textBox = new RichTextBox();
+            textBox.Multiline = true;
+            textBox.Visible = true;
+            textBox.WordWrap = true;
+            textBox.ReadOnly = true;
             // RichTextBox accepts "\n" as a line break, so no carriage return is needed.
-            text.Text = "Action Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processId + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue;
-            text.Dock = DockStyle.Fill;
+            textBox.Text = "Action Type: " + type + "\nProvider Name: " + providerName + "\nCreation Time: " + creationTime + "\nComputer Name: " + computerName + "\nUser SID: " + sId + "\nProcess ID: " + processId + "\nThread ID: " + threadId + "\nOld Value: " + oldValue + "\nNew Value: " + newValue;
+            textBox.Dock = DockStyle.Fill;
             form.Size = new Size(420, 300);
             form.Text = Lang.Item_Details;
-            form.Controls.Add(text);
+            form.Controls.Add(textBox);
             form.FormBorderStyle = FormBorderStyle.FixedSingle;
             form.MaximizeBox = false;
             form.MinimizeBox = false;
