@@ -411,7 +411,7 @@ namespace Exclusion_Monitor
             // Hide instead of closing when enabled and the user closes the window
             if (hideOnClose == true && e.CloseReason == CloseReason.UserClosing)
             {
-                // Call your HideWindow method
+                // Hide the window through HideWindow
                 HideWindow();
 
                 // Cancel the form closing action
@@ -451,7 +451,7 @@ namespace Exclusion_Monitor
                 .Select(line => line.Split(new[] { '=' }, 2))
                 .ToDictionary(parts => parts[0].Trim(), parts => parts[1].Trim(), StringComparer.OrdinalIgnoreCase);
 
-            // Now populate your fields from the dictionary (with default fallback if key missing)
+            // Populate the fields from the dictionary (with default fallback if key missing)
             logFileLocation = GetValue(iniLines, "LogFileLocation", Application.StartupPath + @"\ExclusionsLog.txt");
             // bool.Parse accepts "True" or "False" in any case and throws FormatException for
             // anything else. SaveConfig writes bool.ToString output, which always parses back.
@@ -501,8 +501,7 @@ namespace Exclusion_Monitor
         {
             if (saveFileDialog2.ShowDialog() == DialogResult.OK)
             {
-                string path = saveFileDialog2.FileName;
-                logFileLocation = path;
+                logFileLocation = saveFileDialog2.FileName;
                 SaveConfig();
                 // Reloading replaces the list with the contents of the newly chosen file, or
                 // empties it if that file does not exist yet.
